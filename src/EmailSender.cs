@@ -1,0 +1,124 @@
+using System;
+using System.Configuration;
+using System.IO;
+using System.Net;
+using System.Net.Mail;
+
+
+namespace InvoiceXMLConvertEdi210
+{
+    public class EmailSender : IDisposable
+    {
+        public string Environment => ConfigurationManager.AppSettings["Environment"];
+        public CDO.Message smtp { get; set; }
+
+        public string ErrorMessage { get; set; }
+      
+        public bool IsSuccess { get; set; }
+
+        public MailMessage mailMessage { get; set; }
+
+        public SmtpClient smtpClient { get; set; }
+
+        public EmailSender(string subject, string from, string to, string message)
+        {
+
+            if(Environment == "Production")
+            {
+                smtp = new CDO.Message();
+                CDO.Configuration configuration = new CDO.Configuration();
+                ADODB.Fields fields = configuration.Fields;
+                ADODB.Field field = fields["http://schemas.microsoft.com/cdo/configuration/sendusing"];
+                field.Value = ConfigurationManager.AppSettings["SendUsing"];
+
+                ADODB.Field field2 = fields["http://schemas.microsoft.com/cdo/configuration/smtpserver"];
+                field2.Value = ConfigurationManager.AppSettings["SmtpServer"];
+
+                ADODB.Field field3 = fields["http://schemas.microsoft.com/cdo/configuration/smtpserverport"];
+                field3.Value = ConfigurationManager.AppSettings["SmtpServerPort"];
+
+                fields.Update();
+
+                smtp.Configuration = configuration;
+                smtp.Subject = subject;
+                smtp.From = "invoices@sender.example";
+                smtp.To = to;
+                var messageHTML = message;
+                smtp.HTMLBody = messageHTML;
+            }
+            
+            if(Environment == "Development")
+            {
+                mailMessage = new MailMessage{From = new MailAddress("dev.sender@mail.example")};
+                mailMessage.To.Add(to);
+                mailMessage.Subject = subject;
+                mailMessage.Body = message;
+                mailMessage.IsBodyHtml = true;
+
+                smtpClient = new SmtpClient("smtp.mail.yahoo.com");
+                smtpClient.Port = 587;
+                smtpClient.Credentials = new NetworkCredential("dev.sender@mail.example", "<smtp-app-password>");
+                smtpClient.EnableSsl = true;
+            }           
+        }
+
+        public void AddAttachment(string filepath)
+        {
+            if(Environment == "Production")
+            {
+                smtp.AddAttachment(filepath, null, null);
+            }
+            
+            if(Environment == "Development")
+            {
+                var attachment = new Attachment(filepath);
+
+                var Disposition = attachment.ContentDisposition;
+
+                Disposition.CreationDate = File.GetCreationTime(filepath);
+                Disposition.ModificationDate = File.GetLastWriteTime(filepath);
+                Disposition.ReadDate = File.GetLastAccessTime(filepath);
+
+                mailMessage.Attachments.Add(attachment);
+            }           
+        }
+
+        public void Send()
+        {
+            if(Environment == "Production")
+            {
+                try
+                {
+                    smtp.Send();
+                    IsSuccess = true;
+                }
+                catch (Exception ex)
+                {
+                    ErrorMessage = ex.Message;
+                    IsSuccess = false;
+                }
+            }
+            
+            if(Environment == "Development")
+            {
+                try
+                {
+                    smtpClient.Send(mailMessage);
+                    IsSuccess = true;
+                }
+                catch (Exception ex)
+                {
+                    ErrorMessage = ex.Message;
+                    IsSuccess = false;
+                }
+            }
+            
+        }
+
+        public void Dispose()
+        {
+            smtp = new CDO.Message();
+        }
+    }
+
+}
