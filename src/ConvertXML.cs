@@ -484,7 +484,7 @@ namespace InvoiceXMLConvertEdi210 {
                 }
 
                 // Step 5: Send to U.S BANK
-                PasswordConnectionInfo connectionInfo = new PasswordConnectionInfo("sftp.freightpayment.usbank.com", 20022, "SFTP_USERNAME", "SFTP_PASSWORD");
+                PasswordConnectionInfo connectionInfo = new PasswordConnectionInfo(ConfigurationManager.AppSettings["SftpServer"], 20022, "SFTP_USERNAME", "SFTP_PASSWORD");
 
                 // The upload uses the password connection built just above, not the key-based
                 // connection that getSftpConnection can build.

@@ -55,7 +55,7 @@ namespace InvoiceXMLConvertEdi210
                 mailMessage.Body = message;
                 mailMessage.IsBodyHtml = true;
 
-                smtpClient = new SmtpClient("smtp.mail.yahoo.com");
+                smtpClient = new SmtpClient(ConfigurationManager.AppSettings["SmtpServer"]);
                 smtpClient.Port = 587;
                 smtpClient.Credentials = new NetworkCredential("dev.sender@mail.example", "<smtp-app-password>");
                 smtpClient.EnableSsl = true;

@@ -78,10 +78,10 @@ namespace InvoiceXMLConvertEdi210
             public string ApplicationReceiverCode { get; set; }
 
             [EdiValue("9(8)", Path = "GS/3", Format = "yyyyMMdd", Description = "GS04 - Date")]
-            public DateTime Date { get; set; }
+            public DateTime? Date { get; set; }
 
             [EdiValue("9(4)", Path = "GS/4", Format = "HHmm", Description = "GS05 - Time")]
-            public DateTime Time { get; set; }
+            public DateTime? Time { get; set; }
 
             [EdiValue("9(9)", Path = "GS/5", Description = "GS06 - Group Control Number")]
             public int GroupControlNumber { get; set; }

@@ -1,0 +1,8 @@
+namespace InvoiceXMLConvertEdi210
+{
+    public enum XMLType
+    {
+        AccountingInvoice,
+        Shipment
+    }
+}
