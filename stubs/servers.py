@@ -7,10 +7,11 @@ Run with Debian's python3 (python3-asyncssh, python3-aiosmtpd):  /usr/bin/python
 - SMTP on 127.0.0.1:587: STARTTLS offered, not required (FOLDER/cert.pem, self-signed for localhost),
   AUTH checked against the Development login, each message stored whole in the maildir FOLDER/maildir
   with X-TLS and X-Login headers telling how it came.
-Made when missing: the host key, the certificate, and a client key FOLDER/client_key (PEM RSA) listed in
+Made when missing: the host key, the certificate (its subject new each time, so that Mono's trust
+store never holds two of one name), and a client key FOLDER/client_key (PEM RSA) listed in
 authorized_keys. Mono trusts the certificate after `cert-sync --user FOLDER/cert.pem`.
 """
-import asyncio, os, ssl, subprocess, sys
+import asyncio, os, ssl, subprocess, sys, time
 
 import asyncssh
 from aiosmtpd.handlers import Mailbox
@@ -35,7 +36,7 @@ def provision():
         key.append_public_key(path("authorized_keys"))
     if not os.path.exists(path("cert.pem")):
         subprocess.run(["openssl", "req", "-x509", "-newkey", "rsa:2048", "-nodes", "-days", "365",
-                        "-subj", "/CN=localhost", "-addext", "subjectAltName=DNS:localhost",
+                        "-subj", "/O=stand-in %d/CN=localhost" % time.time(), "-addext", "subjectAltName=DNS:localhost",
                         "-keyout", path("key.pem"), "-out", path("cert.pem")], check=True, capture_output=True)
 
 
