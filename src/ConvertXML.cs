@@ -484,7 +484,7 @@ namespace InvoiceXMLConvertEdi210 {
                 }
 
                 // Step 5: Send to U.S BANK
-                PasswordConnectionInfo connectionInfo = new PasswordConnectionInfo(ConfigurationManager.AppSettings["SftpServer"], 20022, "SFTP_USERNAME", "SFTP_PASSWORD");
+                PasswordConnectionInfo connectionInfo = new PasswordConnectionInfo(ConfigurationManager.AppSettings["SftpServer"], 20022, "SFTP_USERNAME", ConfigurationManager.AppSettings["SftpPassword"]);
 
                 // The upload uses the password connection built just above, not the key-based
                 // connection that getSftpConnection can build.
@@ -540,14 +540,6 @@ namespace InvoiceXMLConvertEdi210 {
             // file carry only the weekday and date.
             Console.WriteLine(DateTime.Now.ToString("dddd, dd MMMM yyyy hh:mm:ss tt") + " " + Message);
             try {
-                // This folder is created under the application base directory. The log file itself
-                // is written under the environment-specific folder chosen below.
-                string folder = AppDomain.CurrentDomain.BaseDirectory + "Logs";
-
-                if (!Directory.Exists(folder)) {
-                    Directory.CreateDirectory(folder);
-                }
-
                 string devFolder = "";
                 // If the Environment setting is missing, ToString on null throws and the whole
                 // write is silently skipped. Any value other than the two checked leaves devFolder
@@ -558,6 +550,14 @@ namespace InvoiceXMLConvertEdi210 {
 
                 if (ConfigurationManager.AppSettings["Environment"].ToString() == "Production") {
                     devFolder = @"F:\Inetpub\vhosts\edi.bralerex.com\httpdocs\";
+                }
+
+                // The Logs folder is created under the environment-specific folder that the file
+                // path uses.
+                string folder = devFolder + "Logs";
+
+                if (!Directory.Exists(folder)) {
+                    Directory.CreateDirectory(folder);
                 }
 
                 // The short date follows the current culture, and slashes are replaced with
@@ -600,8 +600,8 @@ namespace InvoiceXMLConvertEdi210 {
                     devFolder = @"F:\Inetpub\vhosts\edi.bralerex.com\httpdocs";
                 }
 
-                // Unlike Logs, this method creates the Logs folder under the same environment
-                // folder that the file path uses.
+                // Like Logs, this method creates the Logs folder under the same environment folder
+                // that the file path uses.
                 string folder = devFolder + @"\Logs";
 
                 if (!Directory.Exists(folder)) {

@@ -22,7 +22,7 @@ namespace InvoiceXMLConvertEdi210
             get
             {
                 if (string.IsNullOrEmpty(this.Value)) return "";    
-                var date = Convert.ToDateTime(Value);
+                var date = DateTimeOffset.Parse(Value);
                 return date.ToString("yyyyMMdd");
             }        
         }

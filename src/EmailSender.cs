@@ -3,6 +3,7 @@ using System.Configuration;
 using System.IO;
 using System.Net;
 using System.Net.Mail;
+using System.Runtime.InteropServices;
 
 
 namespace InvoiceXMLConvertEdi210
@@ -41,7 +42,7 @@ namespace InvoiceXMLConvertEdi210
 
                 smtp.Configuration = configuration;
                 smtp.Subject = subject;
-                smtp.From = "invoices@sender.example";
+                smtp.From = from;
                 smtp.To = to;
                 var messageHTML = message;
                 smtp.HTMLBody = messageHTML;
@@ -57,7 +58,7 @@ namespace InvoiceXMLConvertEdi210
 
                 smtpClient = new SmtpClient(ConfigurationManager.AppSettings["SmtpServer"]);
                 smtpClient.Port = 587;
-                smtpClient.Credentials = new NetworkCredential("dev.sender@mail.example", "<smtp-app-password>");
+                smtpClient.Credentials = new NetworkCredential("dev.sender@mail.example", ConfigurationManager.AppSettings["SmtpPassword"]);
                 smtpClient.EnableSsl = true;
             }           
         }
@@ -117,7 +118,10 @@ namespace InvoiceXMLConvertEdi210
 
         public void Dispose()
         {
-            smtp = new CDO.Message();
+            mailMessage?.Attachments.Dispose();
+            mailMessage?.Dispose();
+            smtpClient?.Dispose();
+            if (smtp != null && Marshal.IsComObject(smtp)) Marshal.FinalReleaseComObject(smtp);
         }
     }
 

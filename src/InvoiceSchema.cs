@@ -54,7 +54,7 @@ namespace InvoiceXMLConvertEdi210
 		public BranchAddress BranchAddress { get; set; }
 		public string CreateTime { get; set; }
 
-		public DateTime CreatedTime_dt => Convert.ToDateTime(CreateTime);
+		public DateTime CreatedTime_dt => CreateTime == null ? DateTime.MinValue : DateTimeOffset.Parse(CreateTime).DateTime;
 		public int Number { get; set; }
 
 		public string LocalTotal { get; set; }

@@ -16,7 +16,7 @@ namespace InvoiceXMLConvertEdi210
         {
             get
             {
-                return string.IsNullOrEmpty(this.EstimatedArrival) ? "" : Convert.ToDateTime(EstimatedArrival).ToString("yyyyMMdd");
+                return string.IsNullOrEmpty(this.EstimatedArrival) ? "" : DateTimeOffset.Parse(EstimatedArrival).ToString("yyyyMMdd");
             }
         }
         public string EstimatedDeparture { get; set; }
@@ -24,7 +24,7 @@ namespace InvoiceXMLConvertEdi210
         {
             get
             {
-                return string.IsNullOrEmpty(this.EstimatedDeparture) ? "" : Convert.ToDateTime(EstimatedDeparture).ToString("yyyyMMdd");
+                return string.IsNullOrEmpty(this.EstimatedDeparture) ? "" : DateTimeOffset.Parse(EstimatedDeparture).ToString("yyyyMMdd");
             }
         }
     }

@@ -55,7 +55,6 @@ namespace InvoiceXMLConvertEdi210.EDIData
             resultList.Add(new PackagingFormCode { Code = "CRT", Name = "Crate", Type = "" });
             resultList.Add(new PackagingFormCode { Code = "CSK", Name = "Cask", Type = "" });
             resultList.Add(new PackagingFormCode { Code = "CTN", Name = "Carton", Type = "" });
-            resultList.Add(new PackagingFormCode { Code = "CTN", Name = "Carton", Type = "" });
             resultList.Add(new PackagingFormCode { Code = "CUB", Name = "Cube", Type = "" });
             resultList.Add(new PackagingFormCode { Code = "CYL", Name = "Cylinder", Type = "" });
             resultList.Add(new PackagingFormCode { Code = "DBK", Name = "Dry Bulk", Type = "" });

@@ -105,6 +105,7 @@ namespace InvoiceXMLConvertEdi210.Extension
             }
             catch (Exception e)
             {
+                throw;
             }
 
             return XMLType.Shipment;

@@ -32,6 +32,7 @@ namespace CDO
         {
             var fields = Configuration.Fields;
             using (var mail = new MailMessage(From, To, Subject, HTMLBody) { IsBodyHtml = true })
+            using (mail.Attachments)
             using (var client = new SmtpClient(Convert.ToString(fields[Schema + "smtpserver"].Value), Convert.ToInt32(fields[Schema + "smtpserverport"].Value))) {
                 foreach (var path in attachments) mail.Attachments.Add(new Attachment(path));
                 client.Send(mail);

@@ -50,6 +50,7 @@ namespace InvoiceXMLConvertEdi210.Tests
         {
             string subject = "Invoice " + Guid.NewGuid().ToString("N");
             Assert.Null(Settings.With(environment).Mail(subject, "<p>EDI 210 attached</p>", Support.Sample));
+            File.Open(Support.Sample, FileMode.Open, FileAccess.Read, FileShare.None).Dispose();
 
             var mail = Directory.GetFiles(Path.Combine(Support.StandIns, "maildir", "new")).Select(File.ReadAllText).Single(m => m.Contains("Subject: " + subject));
             Assert.Contains("<p>EDI 210 attached</p>", mail);
@@ -65,10 +66,20 @@ namespace InvoiceXMLConvertEdi210.Tests
         }
 
         [Fact]
-        public void ConversionWritesItsStepsToThePerInvoiceLog()
+        public void ConversionWritesItsStepsToTheDailyAndThePerInvoiceLog()
         {
             string invoice = "LOG" + Guid.NewGuid().ToString("N");
-            Assert.True(Settings.With("Test").Convert(Support.Sample, Support.NewFolder(), invoice));
+            string current = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Support.NewFolder();
+            try
+            {
+                Assert.True(Settings.With("Test").Convert(Support.Sample, Support.NewFolder(), invoice));
+                Assert.Single(Directory.GetFiles("Logs", "ServiceLog_*"));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = current;
+            }
 
             var log = File.ReadAllText(Directory.GetFiles(@"\Logs", invoice + "ServiceLog_*").Single());
             Assert.Contains("Start - XML File: AccountingInvoice.xml", log);

@@ -68,6 +68,18 @@ namespace InvoiceXMLConvertEdi210.Tests
             Assert.Equal(l3, string.Join("*", Segment(edi, "L3").Skip(9).Take(2)));
         }
 
+        [Fact]
+        public void DatesKeepTheDayAndTimeWrittenWithTheirOffset()
+        {
+            var edi = Convert(invoice =>
+            {
+                Find(invoice, "Date", "Type", "Departure").Element(Ns + "Value").Value = "2026-11-02T01:00:00+05:00";
+                invoice.Descendants(Ns + "CreateTime").Single().Value = "2026-12-01T23:30:00-08:00";
+            });
+            Assert.Contains("G62*86*20261102~", edi);
+            Assert.Equal("20261201*2330", string.Join("*", Segment(edi, "GS").Skip(4).Take(2)));
+        }
+
         static readonly Dictionary<string, Func<string, string>> LookUps = new Dictionary<string, Func<string, string>>
         {
             ["weight"] = EDIConverterExtension.GetWeightUnitQualifier,
