@@ -107,8 +107,6 @@ namespace InvoiceXMLConvertEdi210.Extension
             {
                 throw;
             }
-
-            return XMLType.Shipment;
         }
     }
 
