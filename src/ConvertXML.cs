@@ -435,7 +435,7 @@ namespace InvoiceXMLConvertEdi210 {
 
                 // The segment count is 0x10, which is 16, plus four per charge line for the LX,
                 // L5, L0 and L1 segments added in the loop. Three charge lines give 16 + 12 = 28.
-                invoice.SegmentsCouts = 0x10 + (list.Count * 4);
+                invoice.SegmentsCount = 0x10 + (list.Count * 4);
 
                 group.Invoice = invoice;
 

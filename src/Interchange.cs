@@ -32,10 +32,10 @@ namespace InvoiceXMLConvertEdi210
         public string Receiver_ID { get; set; }
 
         [EdiValue("9(6)", Path = "ISA/8", Format = "yyMMdd", Description = "I09 - Interchange Date")]
-        public DateTime Hour { get; set; }
+        public DateTime Date { get; set; }
 
         [EdiValue("9(4)", Path = "ISA/9", Format = "HHmm", Description = "I10 - Interchange Time")]
-        public DateTime Date { get; set; }
+        public DateTime Time { get; set; }
 
         [EdiValue("X(1)", Path = "ISA/10", Description = "ISA11 - Interchange Control Standards ID")]
         public string Control_Standards_ID { get; set; }
@@ -143,7 +143,7 @@ namespace InvoiceXMLConvertEdi210
 
 
             [EdiValue(Path = "SE/0", Description = "SE01 - Number of included segments")]
-            public int SegmentsCouts { get; set; }
+            public int SegmentsCount { get; set; }
 
             [EdiValue("9(9)", Path = "SE/1", Description = "SE02 - Transaction set control number (same as ST02)")]
             public int TrailerTransactionSetControlNumber { get; set; }
