@@ -31,189 +31,189 @@ namespace InvoiceXMLConvertEdi210 {
             // The EDI name is "EDI" followed by the year, month, day, hour, minute and second
             // digits. Two calls within the same second therefore produce the same name, and the
             // later local file overwrites the earlier one through FileMode.Create.
-            string str2 = "EDI" + DateTime.Now.ToString("yyyyMMddHHmmss");
-            string str3 = str2 + "." + "txt";
-            string str4 = string.Empty;
+            string ediName = "EDI" + DateTime.Now.ToString("yyyyMMddHHmmss");
+            string ediFileName = ediName + "." + "txt";
+            string xmlText = string.Empty;
 
-            // str21 + "_" + str3 is the log name passed to every WriteToFile call, and WriteToFile
-            // strips the .txt again. For orders.xml, the per-invoice log name therefore ends in
-            // orders_EDI followed by the timestamp digits.
-            string str21 = Path.GetFileNameWithoutExtension(xmlfullfilepathname);
-            string str24 = Path.GetFileName(xmlfullfilepathname);
+            // xmlName + "_" + ediFileName is the log name passed to every WriteToFile call, and
+            // WriteToFile strips the .txt again. For orders.xml, the per-invoice log name therefore
+            // ends in orders_EDI followed by the timestamp digits.
+            string xmlName = Path.GetFileNameWithoutExtension(xmlfullfilepathname);
+            string xmlFileName = Path.GetFileName(xmlfullfilepathname);
 
             try {
                 // The start line records both the XML name and the EDI name, so a per-invoice log
                 // can be matched to the uploaded file.
-                WriteToFile(invoicenumber + " Start - XML File: " + str24 + " EDI 210: " + str3, str21 + "_" + str3, invoicenumber);
+                WriteToFile(invoicenumber + " Start - XML File: " + xmlFileName + " EDI 210: " + ediFileName, xmlName + "_" + ediFileName, invoicenumber);
 
                 // Step 1: Read XML
-                WriteToFile("Reading XML", str21 + "_" + str3, invoicenumber);
+                WriteToFile("Reading XML", xmlName + "_" + ediFileName, invoicenumber);
                 // The whole XML file is read into memory as one string before deserialization. A
                 // missing or locked file throws here and goes straight to the catch block.
-                str4 = File.ReadAllText(xmlfullfilepathname);
+                xmlText = File.ReadAllText(xmlfullfilepathname);
 
-                WriteToFile("Checking XML Type", str21 + "_" + str3, invoicenumber);
+                WriteToFile("Checking XML Type", xmlName + "_" + ediFileName, invoicenumber);
                 UniversalInterchangeInvoice universalInterchangeInvoice;
-                WriteToFile("Serializing XML", str21 + "_" + str3, invoicenumber);
+                WriteToFile("Serializing XML", xmlName + "_" + ediFileName, invoicenumber);
                 // Any exception raised while turning the text into the invoice model ends in the
                 // catch block and yields false. In that case nothing is written to the EDI folder.
-                universalInterchangeInvoice = InvoiceExtension.InvoiceDeserializeXML(str4);
-                WriteToFile("Serialize XML Done", str21 + "_" + str3, invoicenumber);
+                universalInterchangeInvoice = InvoiceExtension.InvoiceDeserializeXML(xmlText);
+                WriteToFile("Serialize XML Done", xmlName + "_" + ediFileName, invoicenumber);
 
                 // Step 2: Get Value
-                WriteToFile("Moving XML Data to EDI 210 Model", str21 + "_" + str3, invoicenumber);
-                // str6 and str7 are the fixed sender and receiver identifiers. str6 is reused
-                // later as B11, R3_1, the SE party identifier and the functional group sender
-                // code.
-                string str6 = "TA80";
-                string str7 = "8004171844";
+                WriteToFile("Moving XML Data to EDI 210 Model", xmlName + "_" + ediFileName, invoicenumber);
+                // senderId and receiverId are the fixed sender and receiver identifiers. senderId is
+                // reused later as B11, R3_1, the SE party identifier and the functional group
+                // sender code.
+                string senderId = "TA80";
+                string receiverId = "8004171844";
                 // X12 ISA sender and receiver IDs are fixed 15-character fields, which is why both
                 // identifiers pass through AddSpacesX with width 15 before they go into the
                 // interchange header.
-                string str8 = EDIConverterExtension.AddSpacesX(str6, 15);
-                string str9 = EDIConverterExtension.AddSpacesX(str7, 15);
+                string paddedSenderId = EDIConverterExtension.AddSpacesX(senderId, 15);
+                string paddedReceiverId = EDIConverterExtension.AddSpacesX(receiverId, 15);
                 // Every read below walks the full property chain from Body down. A missing element
                 // anywhere on the path throws NullReferenceException, and because a success line
                 // is logged after each read, the last such line in the per-invoice log shows which
                 // field was read last before a failure.
-                string invres1 = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.ShipmentCollection.Shipment.CommercialInfo.CommercialInvoiceCollection.CommercialInvoice.InvoiceNumber;
-                WriteToFile("InvoiceNumber - Success Serilize", str21 + "_" + str3, invoicenumber);
+                string commercialInvoiceNumber = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.ShipmentCollection.Shipment.CommercialInfo.CommercialInvoiceCollection.CommercialInvoice.InvoiceNumber;
+                WriteToFile("InvoiceNumber - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
                 string key = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.ShipmentCollection.Shipment.DataContext.DataSourceCollection.DataSource.Key;
-                WriteToFile("ShipmentIdentificationNumber - Success Serilize", str21 + "_" + str3, invoicenumber);
+                WriteToFile("ShipmentIdentificationNumber - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
                 string code = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.LocalCurrency.Code;
-                WriteToFile("Currency - Success Serilize", str21 + "_" + str3, invoicenumber);
-                string str12 = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.DataContext.DataSourceCollection.DataSource.Key;
-                WriteToFile("ReferenceIdentification - Success Serilize", str21 + "_" + str3, invoicenumber);
-                string str13 = "GPS1002";
+                WriteToFile("Currency - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
+                string referenceIdentification = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.DataContext.DataSourceCollection.DataSource.Key;
+                WriteToFile("ReferenceIdentification - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
+                string soldToPartyCode = "GPS1002";
                 string companyName = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.BranchAddress.CompanyName;
-                WriteToFile("FDAShipper - Success Serilize", str21 + "_" + str3, invoicenumber);
-                string str15 = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.Branch.Code;
-                WriteToFile("FDAShipperOrganizationCode - Success Serilize", str21 + "_" + str3, invoicenumber);
-                string shiptoname = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.Branch.Name;
-                WriteToFile("SoldToParty - Success Serilize", str21 + "_" + str3, invoicenumber);
-                string shiptoaddress1 = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.BranchAddress.Address1;
-                WriteToFile("Address1 - Success Serilize", str21 + "_" + str3, invoicenumber);
-                string shiptocity = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.BranchAddress.City;
-                WriteToFile("City - Success Serilize", str21 + "_" + str3, invoicenumber);
-                string shiptopostcode = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.BranchAddress.Postcode;
-                WriteToFile("Postcode - Success Serilize", str21 + "_" + str3, invoicenumber);
-                string shiptocountrycode = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.BranchAddress.Country.Code;
-                WriteToFile("CountryCode - Success Serilize", str21 + "_" + str3, invoicenumber);
-                string shiptostate = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.BranchAddress.State;
-                WriteToFile("State - Success Serilize", str21 + "_" + str3, invoicenumber);
+                WriteToFile("FDAShipper - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
+                string branchCode = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.Branch.Code;
+                WriteToFile("FDAShipperOrganizationCode - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
+                string branchName = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.Branch.Name;
+                WriteToFile("SoldToParty - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
+                string branchAddress1 = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.BranchAddress.Address1;
+                WriteToFile("Address1 - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
+                string branchCity = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.BranchAddress.City;
+                WriteToFile("City - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
+                string branchPostcode = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.BranchAddress.Postcode;
+                WriteToFile("Postcode - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
+                string branchCountryCode = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.BranchAddress.Country.Code;
+                WriteToFile("CountryCode - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
+                string branchState = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.BranchAddress.State;
+                WriteToFile("State - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
                 // FirstOrDefault returns null when no address has the ShipToParty type, so the
                 // property read throws and the whole conversion returns false. The following five
                 // reads repeat the same search instead of reusing one result.
                 string shiptoorganization = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.ShipmentCollection.Shipment.CommercialInfo.CommercialInvoiceCollection.CommercialInvoice.OrganizationAddressCollection.OrganizationAddress.FirstOrDefault(x => x.AddressType == "ShipToParty").CompanyName;
-                WriteToFile("ShipToParty - Success Serilize", str21 + "_" + str3, invoicenumber);
+                WriteToFile("ShipToParty - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
                 string shiptopartyaddress = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.ShipmentCollection.Shipment.CommercialInfo.CommercialInvoiceCollection.CommercialInvoice.OrganizationAddressCollection.OrganizationAddress.FirstOrDefault(x => x.AddressType.ToUpper() == "ShipToParty".ToUpper()).Address1;
-                WriteToFile("ShipToPartyAddress - Success Serilize", str21 + "_" + str3, invoicenumber);
+                WriteToFile("ShipToPartyAddress - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
                 string shiptopartycity = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.ShipmentCollection.Shipment.CommercialInfo.CommercialInvoiceCollection.CommercialInvoice.OrganizationAddressCollection.OrganizationAddress.FirstOrDefault(x => x.AddressType.ToUpper() == "ShipToParty".ToUpper()).City;
-                WriteToFile("ShipToPartyCity - Success Serilize", str21 + "_" + str3, invoicenumber);
+                WriteToFile("ShipToPartyCity - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
                 string shiptopartystate = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.ShipmentCollection.Shipment.CommercialInfo.CommercialInvoiceCollection.CommercialInvoice.OrganizationAddressCollection.OrganizationAddress.FirstOrDefault(x => x.AddressType.ToUpper() == "ShipToParty".ToUpper()).State;
-                WriteToFile("ShipToPartyState - Success Serilize", str21 + "_" + str3, invoicenumber);
+                WriteToFile("ShipToPartyState - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
                 string shiptopartypostcode = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.ShipmentCollection.Shipment.CommercialInfo.CommercialInvoiceCollection.CommercialInvoice.OrganizationAddressCollection.OrganizationAddress.FirstOrDefault(x => x.AddressType.ToUpper() == "ShipToParty".ToUpper()).Postcode;
-                WriteToFile("ShipToPartyPostcode - Success Serilize", str21 + "_" + str3, invoicenumber);
+                WriteToFile("ShipToPartyPostcode - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
                 string shiptopartycountry = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.ShipmentCollection.Shipment.CommercialInfo.CommercialInvoiceCollection.CommercialInvoice.OrganizationAddressCollection.OrganizationAddress.FirstOrDefault(x => x.AddressType.ToUpper() == "ShipToParty".ToUpper()).Country.Code;
-                WriteToFile("ShipToPartyCountry - Success Serilize", str21 + "_" + str3, invoicenumber);
+                WriteToFile("ShipToPartyCountry - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
                 // The SoldToParty address is looked up once and kept. If it is absent, the null
                 // surfaces as an exception at the first property read below rather than here.
                 OrganizationAddress SoldtopartyOrganizationAddress = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.ShipmentCollection.Shipment.CommercialInfo.CommercialInvoiceCollection.CommercialInvoice.OrganizationAddressCollection.OrganizationAddress.FirstOrDefault(x => x.AddressType.ToUpper() == "SoldToParty".ToUpper());
-                WriteToFile("SoldToPartydata - Success Serilize", str21 + "_" + str3, invoicenumber);
+                WriteToFile("SoldToPartydata - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
                 string soldtopartyorganization = SoldtopartyOrganizationAddress.CompanyName;
-                WriteToFile("SoldToPartyOrganization - Success Serilize", str21 + "_" + str3, invoicenumber);
+                WriteToFile("SoldToPartyOrganization - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
                 string soldtopartyaddress = SoldtopartyOrganizationAddress.Address1;
-                WriteToFile("ShipToPartyCountry - Success Serilize", str21 + "_" + str3, invoicenumber);
+                WriteToFile("ShipToPartyCountry - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
                 string soldtopartycity = SoldtopartyOrganizationAddress.City;
-                WriteToFile("SoldToPartyCity - Success Serilize", str21 + "_" + str3, invoicenumber);
+                WriteToFile("SoldToPartyCity - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
                 string soldtopartystate = SoldtopartyOrganizationAddress.State;
-                WriteToFile("SoldToPartyState - Success Serilize", str21 + "_" + str3, invoicenumber);
+                WriteToFile("SoldToPartyState - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
                 string soldtopartypostcode = SoldtopartyOrganizationAddress.Postcode;
-                WriteToFile("SoldToPartyPostcode - Success Serilize", str21 + "_" + str3, invoicenumber);
+                WriteToFile("SoldToPartyPostcode - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
                 string soldtopartycountry = SoldtopartyOrganizationAddress.Country.Code;
-                WriteToFile("SoldToPartyCountryCode - Success Serilize", str21 + "_" + str3, invoicenumber);
+                WriteToFile("SoldToPartyCountryCode - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
                 // Weight, volume and pack counts stay as strings. They are formatted to two
                 // decimals and stripped of the point only where each EDI element is built.
                 string totalWeight = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.ShipmentCollection.Shipment.TotalWeight;
-                WriteToFile("TotalWeight - Success Serilize", str21 + "_" + str3, invoicenumber);
-                string str28 = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.ShipmentCollection.Shipment.TotalWeightUnit.Code;
-                WriteToFile("TotalWeightCode - Success Serilize", str21 + "_" + str3, invoicenumber);
+                WriteToFile("TotalWeight - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
+                string weightUnitCode = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.ShipmentCollection.Shipment.TotalWeightUnit.Code;
+                WriteToFile("TotalWeightCode - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
                 string weightUnitDescription = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.ShipmentCollection.Shipment.TotalWeightUnit.Description;
-                WriteToFile("TotalWeightDescription - Success Serilize", str21 + "_" + str3, invoicenumber);
+                WriteToFile("TotalWeightDescription - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
                 string totalVolume = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.ShipmentCollection.Shipment.TotalVolume;
-                WriteToFile("TotalVolume - Success Serilize", str21 + "_" + str3, invoicenumber);
-                string str31 = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.ShipmentCollection.Shipment.TotalVolumeUnit.Code;
-                WriteToFile("TotalVolumeUnit - Success Serilize", str21 + "_" + str3, invoicenumber);
+                WriteToFile("TotalVolume - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
+                string volumeUnitCode = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.ShipmentCollection.Shipment.TotalVolumeUnit.Code;
+                WriteToFile("TotalVolumeUnit - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
                 string volumeUnitDescription = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.ShipmentCollection.Shipment.TotalVolumeUnit.Description;
-                WriteToFile("TotalVolumeUnitDescription - Success Serilize", str21 + "_" + str3, invoicenumber);
+                WriteToFile("TotalVolumeUnitDescription - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
                 string totalNoOfPacks = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.ShipmentCollection.Shipment.TotalNoOfPacks;
-                WriteToFile("TotalNoOfPacks - Success Serilize", str21 + "_" + str3, invoicenumber);
-                string str34 = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.ShipmentCollection.Shipment.GoodsDescription;
-                WriteToFile("GoodsDescription - Success Serilize", str21 + "_" + str3, invoicenumber);
+                WriteToFile("TotalNoOfPacks - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
+                string goodsDescription = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.ShipmentCollection.Shipment.GoodsDescription;
+                WriteToFile("GoodsDescription - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
                 // Departure and Arrival dates are matched on the exact Type text, and their string
                 // values go unchanged into G62 and B9. If either date is missing, the chained
                 // Value_date read throws.
-                string str35 = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.ShipmentCollection.Shipment.DateCollection.Date.FirstOrDefault(x => x.Type == "Departure").Value_date;
-                WriteToFile("Departure - Success Serilize", str21 + "_" + str3, invoicenumber);
-                string str36 = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.ShipmentCollection.Shipment.DateCollection.Date.FirstOrDefault(x => x.Type == "Arrival").Value_date;
-                WriteToFile("Arrival - Success Serilize", str21 + "_" + str3, invoicenumber);
+                string departureDate = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.ShipmentCollection.Shipment.DateCollection.Date.FirstOrDefault(x => x.Type == "Departure").Value_date;
+                WriteToFile("Departure - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
+                string arrivalDate = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.ShipmentCollection.Shipment.DateCollection.Date.FirstOrDefault(x => x.Type == "Arrival").Value_date;
+                WriteToFile("Arrival - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
                 // The transaction's creation time serves as B6 and as both the GS date and time.
                 // The group header therefore carries the source creation moment, not the moment of
                 // conversion.
-                DateTime createdTime_dt = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.CreatedTime_dt;
-                WriteToFile("CreatedTime - Success Serilize", str21 + "_" + str3, invoicenumber);
+                DateTime createdTime = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.CreatedTime_dt;
+                WriteToFile("CreatedTime - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
                 string packageType = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.ShipmentCollection.Shipment.TotalNoOfPacksPackageType.Code;
-                WriteToFile("PackageType - Success Serilize", str21 + "_" + str3, invoicenumber);
+                WriteToFile("PackageType - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
                 string packageDescription = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.ShipmentCollection.Shipment.TotalNoOfPacksPackageType.Description;
-                WriteToFile("PackageDescription - Success Serilize", str21 + "_" + str3, invoicenumber);
+                WriteToFile("PackageDescription - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
                 string localTotal = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.LocalTotal;
-                WriteToFile("LocalTotal - Success Serilize", str21 + "_" + str3, invoicenumber);
+                WriteToFile("LocalTotal - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
                 string jobInvoiceNumber = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.JobInvoiceNumber;
-                WriteToFile("JobInvoiceNumber - Success Serilize", str21 + "_" + str3, invoicenumber);
+                WriteToFile("JobInvoiceNumber - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
 
-                // str40 is the control number right-padded with zeros to eight characters. For
-                // example, 25 becomes "25000000", and appending "1" gives 250000001. A number that
-                // already has eight or more digits gets no padding.
+                // paddedControlNumber is the control number right-padded with zeros to eight
+                // characters. For example, 25 becomes "25000000", and appending "1" gives
+                // 250000001. A number that already has eight or more digits gets no padding.
                 int controlNumber = ControlNumber;
-                string str40 = ControlNumber.ToString();
+                string paddedControlNumber = ControlNumber.ToString();
                 for (int i = 0; i < (8 - ControlNumber.ToString().Length); i++) {
-                    str40 = str40 + "0";
+                    paddedControlNumber = paddedControlNumber + "0";
                 }
 
                 // Convert.ToInt32 throws OverflowException once the padded digits plus "1" exceed
                 // Int32.MaxValue, for example a nine-digit number starting with 3. That exception
                 // ends in the catch block and returns false.
-                int balancenumber = Convert.ToInt32(str40 + "1");
-                WriteToFile("Number - Success Serilize", str21 + "_" + str3, invoicenumber);
+                int transactionSetControlNumber = Convert.ToInt32(paddedControlNumber + "1");
+                WriteToFile("Number - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
                 string exchangeRate = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.ExchangeRate;
-                WriteToFile("ExchangeRate - Success Serilize", str21 + "_" + str3, invoicenumber);
-                // str43 is never assigned anything else, so B12 is always empty.
-                string str43 = "";
-                WriteToFile("EstimatedArrival - Success Serilize", str21 + "_" + str3, invoicenumber);
+                WriteToFile("ExchangeRate - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
+                // estimatedArrival is never assigned anything else, so B12 is always empty.
+                string estimatedArrival = "";
+                WriteToFile("EstimatedArrival - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
 
-                // WWB holds the bill whose BillType code is MWB; HWB holds the HWB bill. Either
-                // one is null when the collection has no such entry.
-                AdditionalBill WWB = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.ShipmentCollection.Shipment.AdditionalBillCollection.AdditionalBill.FirstOrDefault(x => x.BillType.Code == "MWB");
-                WriteToFile("MasterWaybill - Success Serilize", str21 + "_" + str3, invoicenumber);
-                AdditionalBill HWB = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.ShipmentCollection.Shipment.AdditionalBillCollection.AdditionalBill.FirstOrDefault(x => x.BillType.Code == "HWB");
-                WriteToFile("HouseWaybill - Success Serilize", str21 + "_" + str3, invoicenumber);
-                string str45 = "";
+                // masterBill holds the bill whose BillType code is MWB; houseBill holds the HWB
+                // bill. Either one is null when the collection has no such entry.
+                AdditionalBill masterBill = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.ShipmentCollection.Shipment.AdditionalBillCollection.AdditionalBill.FirstOrDefault(x => x.BillType.Code == "MWB");
+                WriteToFile("MasterWaybill - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
+                AdditionalBill houseBill = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.ShipmentCollection.Shipment.AdditionalBillCollection.AdditionalBill.FirstOrDefault(x => x.BillType.Code == "HWB");
+                WriteToFile("HouseWaybill - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
+                string billOfLading = "";
                 // The bill of lading prefers a non-empty HWB number, then falls back to the MWB
                 // number, then to an empty string. For example, an HWB with an empty number and an
                 // MWB numbered 123 gives 123.
-                if (HWB != null) {
-                    if (HWB.BillNumber.Length >= 1) {
-                        str45 = HWB.BillNumber;
-                        WriteToFile("BillofLading1 - Success Serilize", str21 + "_" + str3, invoicenumber);
+                if (houseBill != null) {
+                    if (houseBill.BillNumber.Length >= 1) {
+                        billOfLading = houseBill.BillNumber;
+                        WriteToFile("BillofLading1 - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
                     }
                     else {
-                        str45 = ((WWB == null) ? "" : WWB.BillNumber);
-                        WriteToFile("BillofLading2 - Success Serilize", str21 + "_" + str3, invoicenumber);
+                        billOfLading = ((masterBill == null) ? "" : masterBill.BillNumber);
+                        WriteToFile("BillofLading2 - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
                     }
                 }
                 else {
-                    str45 = (WWB == null) ? "" : WWB.BillNumber;
-                    WriteToFile("BillofLading3 - Success Serilize", str21 + "_" + str3, invoicenumber);
+                    billOfLading = (masterBill == null) ? "" : masterBill.BillNumber;
+                    WriteToFile("BillofLading3 - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
                 }
 
 
@@ -229,9 +229,9 @@ namespace InvoiceXMLConvertEdi210 {
                     Security_Information_Qualifier = "00",
                     Security_Information = EDIConverterExtension.AddSpacesX(string.Empty, 10),
                     ID_Qualifier = "02",
-                    Sender_ID = str8,
+                    Sender_ID = paddedSenderId,
                     ID_Qualifier2 = "12",
-                    Receiver_ID = str9,
+                    Receiver_ID = paddedReceiverId,
                     Control_Standards_ID = "U",
                     ControlVersion = 0x191,
                     AcknowledgementRequested = false,
@@ -250,30 +250,30 @@ namespace InvoiceXMLConvertEdi210 {
                 // Transaction Set
                 Interchange.Invoice invoice = new Interchange.Invoice {
                     TransactionSetCode = "210",
-                    TransactionSetControlNumber = balancenumber,
-                    TrailerTransactionSetControlNumber = balancenumber
+                    TransactionSetControlNumber = transactionSetControlNumber,
+                    TrailerTransactionSetControlNumber = transactionSetControlNumber
                 };
 
                 // B3
-                Interchange.Balance Balance = new Interchange.Balance {
+                Interchange.Balance balance = new Interchange.Balance {
                     B1 = "",
                     B2 = jobInvoiceNumber,
-                    B3 = str45, 
+                    B3 = billOfLading, 
                     B4 = "CC",
                     B5 = EDIConverterExtension.GetWeightUnitQualifier(weightUnitDescription),
-                    B6 = createdTime_dt,
+                    B6 = createdTime,
                     B7 = EDIConverterExtension.DecimalStringRemovePoint(EDIConverterExtension.DecimalNotation(localTotal, 2)),
                     B8 = "",
-                    B9 = str36,
+                    B9 = arrivalDate,
                     B10 = "035",
-                    B11 = str6,
-                    B12 = str43
+                    B11 = senderId,
+                    B12 = estimatedArrival
                 };
 
                 // The B3 segment object is attached only after all its elements are filled. The
                 // serializer reads the invoice graph only when Serialize runs, so assignment order
                 // here does not change the output.
-                invoice.Balance = Balance;
+                invoice.Balance = balance;
 
                 // C3
                 Interchange.Currency currency = new Interchange.Currency {
@@ -289,24 +289,24 @@ namespace InvoiceXMLConvertEdi210 {
                 // list order.
                 invoice.G62 = new List<Interchange.G62>();
                 // Arrival date
-                invoice.G62.Add(new Interchange.G62() { G62_1 = "35", G62_2 = str36 });
+                invoice.G62.Add(new Interchange.G62() { G62_1 = "35", G62_2 = arrivalDate });
                 // Departure date
-                invoice.G62.Add(new Interchange.G62() { G62_1 = "86", G62_2 = str35 });
+                invoice.G62.Add(new Interchange.G62() { G62_1 = "86", G62_2 = departureDate });
 
-                // R3 repeats the fixed sender identifier str6 as its first element.
-                invoice.R3 = new Interchange.R3() { R3_1 = str6, R3_2 = "B", R3_3 = "", R3_4 = "SB" };
+                // R3 repeats the fixed sender identifier senderId as its first element.
+                invoice.R3 = new Interchange.R3() { R3_1 = senderId, R3_2 = "B", R3_3 = "", R3_4 = "SB" };
 
                 // Items 
 
                 // N1 SE FDA Shipper
-                invoice.N1_1 = new Interchange.N1() { N1_1 = "SE", N1_2 = shiptoname, N1_3 = "2", N1_4 = str6 };
+                invoice.N1_1 = new Interchange.N1() { N1_1 = "SE", N1_2 = branchName, N1_3 = "2", N1_4 = senderId };
                 // N1 SF FDA Shipper
-                invoice.N1_2 = new Interchange.N1() { N1_1 = "SF", N1_2 = companyName, N1_3 = "FA", N1_4 = str15 };
+                invoice.N1_2 = new Interchange.N1() { N1_1 = "SF", N1_2 = companyName, N1_3 = "FA", N1_4 = branchCode };
 
                 // N3 FDA Shipper
-                invoice.N3_1 = new Interchange.N3() { N3_1 = shiptoaddress1 };
+                invoice.N3_1 = new Interchange.N3() { N3_1 = branchAddress1 };
                 // N4 FDA Shipper
-                invoice.N4_1 = new Interchange.N4() { N4_1 = shiptocity, N4_2 = shiptostate, N4_3 = shiptopostcode, N4_4 = shiptocountrycode };
+                invoice.N4_1 = new Interchange.N4() { N4_1 = branchCity, N4_2 = branchState, N4_3 = branchPostcode, N4_4 = branchCountryCode };
 
                 // N1 ST Ship to Party
                 invoice.N1Second = new Interchange.N1Second() { N1_1 = "ST", N1_2 = shiptoorganization };
@@ -317,7 +317,7 @@ namespace InvoiceXMLConvertEdi210 {
                 invoice.N4Second = new Interchange.N4Second() { N4_1 = shiptopartycity, N4_2 = shiptopartystate, N4_3 = shiptopartypostcode, N4_4 = shiptopartycountry };
 
                 // N1 BY Sold to Party
-                invoice.N1_3 = new Interchange.N1() { N1_1 = "BY", N1_2 = soldtopartyorganization, N1_3 = "92", N1_4 = str13 };
+                invoice.N1_3 = new Interchange.N1() { N1_1 = "BY", N1_2 = soldtopartyorganization, N1_3 = "92", N1_4 = soldToPartyCode };
 
                 // One LData entry is added per charge line, and each entry becomes a loop of LX,
                 // L5, L0 and L1 segments.
@@ -326,92 +326,92 @@ namespace InvoiceXMLConvertEdi210 {
                 // If the charge line list is null, the foreach throws and the conversion fails. An
                 // empty list produces no line loops, leaving the segment count at its fixed base.
                 List<ChargeLine> list = universalInterchangeInvoice.Body.UniversalTransaction.TransactionInfo.ShipmentCollection.Shipment.JobCosting.ChargeLineCollection.ChargeLine;
-                WriteToFile("chargeline - Success Serilize", str21 + "_" + str3, invoicenumber);
+                WriteToFile("chargeline - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
 
                 // Weight, volume and pack values are shipment totals, so each charge line repeats
                 // the same L0 quantities. Only the sequence number, the amount and the charge code
                 // differ from line to line.
-                foreach (ChargeLine line4 in list) {
-                    string lx1Value = string.Empty;
-                    string l0Value4 = string.Empty;
+                foreach (ChargeLine chargeLine in list) {
+                    string packCountQualifier = string.Empty;
+                    string packCount = string.Empty;
                     // The pack count and its "U" qualifier are set together, so L0_13 and L0_15
                     // are either both filled or both empty.
                     if (!string.IsNullOrEmpty(totalNoOfPacks)) {
-                        lx1Value = "U";
-                        l0Value4 = totalNoOfPacks;
-                        WriteToFile("ResponseCodePGK - Success Serilize", str21 + "_" + str3, invoicenumber);
+                        packCountQualifier = "U";
+                        packCount = totalNoOfPacks;
+                        WriteToFile("ResponseCodePGK - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
                     }
-                    string l0Value = string.Empty;
-                    string l0Value2 = string.Empty;
+                    string weightQualifier = string.Empty;
+                    string weight = string.Empty;
                     // The weight and its "G" qualifier are filled only when the formatted weight
                     // is non-empty. Otherwise both L0_4 and L0_5 stay empty.
                     if (!string.IsNullOrEmpty(EDIConverterExtension.DecimalStringRemovePoint(EDIConverterExtension.DecimalNotation(totalWeight, 2)))) {
-                        l0Value = "G";
-                        l0Value2 = EDIConverterExtension.DecimalStringRemovePoint(EDIConverterExtension.DecimalNotation(totalWeight, 2));
-                        WriteToFile("WeightData - Success Serilize", str21 + "_" + str3, invoicenumber);
+                        weightQualifier = "G";
+                        weight = EDIConverterExtension.DecimalStringRemovePoint(EDIConverterExtension.DecimalNotation(totalWeight, 2));
+                        WriteToFile("WeightData - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
                     }
-                    string str56 = string.Empty;
-                    string l0Value3 = string.Empty;
+                    string volumeQualifier = string.Empty;
+                    string volume = string.Empty;
                     // Volume is written only when both the formatted value and a volume qualifier
                     // derived from the unit description exist. This way a value never appears
                     // without its unit.
                     if (!string.IsNullOrEmpty(EDIConverterExtension.DecimalStringRemovePoint(EDIConverterExtension.DecimalNotation(totalVolume, 2))) && !string.IsNullOrEmpty(EDIConverterExtension.GetVolumeUnitQualifier(volumeUnitDescription))) {
-                        str56 = EDIConverterExtension.GetVolumeUnitQualifier(volumeUnitDescription);
-                        l0Value3 = EDIConverterExtension.DecimalStringRemovePoint(EDIConverterExtension.DecimalNotation(totalVolume, 2));
-                        WriteToFile("VolumeData - Success Serilize", str21 + "_" + str3, invoicenumber);
+                        volumeQualifier = EDIConverterExtension.GetVolumeUnitQualifier(volumeUnitDescription);
+                        volume = EDIConverterExtension.DecimalStringRemovePoint(EDIConverterExtension.DecimalNotation(totalVolume, 2));
+                        WriteToFile("VolumeData - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
                     }
-                    string l0Value5 = string.Empty;
-                    string l0Value7 = string.Empty;
+                    string packagingFormCode = string.Empty;
+                    string ladingQuantity = string.Empty;
                     // The packaging code and pack count in L0_8 and L0_9 require a package type, a
                     // pack count and a recognised packaging form code. If any one of them is
                     // missing, both stay empty.
                     if (!string.IsNullOrEmpty(packageType) && !string.IsNullOrEmpty(totalNoOfPacks) && !string.IsNullOrEmpty(EDIConverterExtension.GetPackagingFormCode(packageType))) {
-                        l0Value5 = EDIConverterExtension.GetPackagingFormCode(packageType);
-                        WriteToFile("QuantityQualifier - Success Serilize", str21 + "_" + str3, invoicenumber);
-                        l0Value7 = totalNoOfPacks;
-                        WriteToFile("QuantityData - Success Serilize", str21 + "_" + str3, invoicenumber);
+                        packagingFormCode = EDIConverterExtension.GetPackagingFormCode(packageType);
+                        WriteToFile("QuantityQualifier - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
+                        ladingQuantity = totalNoOfPacks;
+                        WriteToFile("QuantityData - Success Serilize", xmlName + "_" + ediFileName, invoicenumber);
                     }
                     // DisplaySequence numbers all four segments of the loop. The L1 amount is the
                     // charge line's local sell amount, formatted to two decimals without the
                     // point.
                     invoice.LData.Add(new Interchange.LData {
                         LX_1 = new Interchange.LX {
-                            LX_1 = line4.DisplaySequence
+                            LX_1 = chargeLine.DisplaySequence
                         },
                         L5_1 = new Interchange.L5 {
-                            L5_1 = line4.DisplaySequence,
-                            L5_2 = str34
+                            L5_1 = chargeLine.DisplaySequence,
+                            L5_2 = goodsDescription
                         },
                         L0_1 = new Interchange.L0 {
-                            L0_1 = line4.DisplaySequence,
+                            L0_1 = chargeLine.DisplaySequence,
                             L0_2 = "",
                             L0_3 = "",
-                            L0_4 = l0Value2,
-                            L0_5 = l0Value,
-                            L0_6 = l0Value3,
-                            L0_7 = str56,
-                            L0_8 = l0Value7,
-                            L0_9 = l0Value5,
+                            L0_4 = weight,
+                            L0_5 = weightQualifier,
+                            L0_6 = volume,
+                            L0_7 = volumeQualifier,
+                            L0_8 = ladingQuantity,
+                            L0_9 = packagingFormCode,
                             L0_10 = "",
                             L0_11 = EDIConverterExtension.GetWeightUnitQualifier(weightUnitDescription),
                             L0_12 = "",
-                            L0_13 = l0Value4,
+                            L0_13 = packCount,
                             L0_14 = EDIConverterExtension.GetPackagingFormCode(packageDescription),
-                            L0_15 = lx1Value
+                            L0_15 = packCountQualifier
                         },
                         L1_1 = new Interchange.L1 {
-                            L1_1 = line4.DisplaySequence,
+                            L1_1 = chargeLine.DisplaySequence,
                             L1_2 = "",
                             L1_3 = "",
-                            L1_4 = EDIConverterExtension.DecimalStringRemovePoint(EDIConverterExtension.DecimalNotation(line4.SellLocalAmount, 2)),
+                            L1_4 = EDIConverterExtension.DecimalStringRemovePoint(EDIConverterExtension.DecimalNotation(chargeLine.SellLocalAmount, 2)),
                             L1_5 = "",
                             L1_6 = "",
                             L1_7 = "",
-                            L1_8 = EDIConverterExtension.GetSpecialChargeCode(line4.ChargeCode.Description),
+                            L1_8 = EDIConverterExtension.GetSpecialChargeCode(chargeLine.ChargeCode.Description),
                             L1_9 = "",
                             L1_10 = "",
                             L1_11 = "",
-                            L1_12 = line4.ChargeCode.Description
+                            L1_12 = chargeLine.ChargeCode.Description
                         }
                     });
                 }
@@ -443,10 +443,10 @@ namespace InvoiceXMLConvertEdi210 {
                 group.FunctionalIdentifierCode = "IM";
                 // The group sender and receiver codes reuse the same fixed identifiers as the ISA
                 // sender and receiver, this time without the 15-character padding.
-                group.ApplicationSenderCode = str6;
-                group.ApplicationReceiverCode = str7;
-                group.Date = new DateTime?(createdTime_dt);
-                group.Time = new DateTime?(createdTime_dt);
+                group.ApplicationSenderCode = senderId;
+                group.ApplicationReceiverCode = receiverId;
+                group.Date = new DateTime?(createdTime);
+                group.Time = new DateTime?(createdTime);
                 group.AgencyCode = "X";
                 // The group control number equals the interchange control number, and the GE
                 // trailer value assigned below must repeat it.
@@ -467,17 +467,17 @@ namespace InvoiceXMLConvertEdi210 {
 
 
                 // Step 4: Save to local EDI
-                string path = edifilepath + @"\" + str3; 
-                // The local path reuses str3, so the saved file, the remote file and the
+                string path = edifilepath + @"\" + ediFileName; 
+                // The local path reuses ediFileName, so the saved file, the remote file and the
                 // per-invoice log name all share one timestamp.
-                WriteToFile("Saving to " + path, str21 + "_" + str3, invoicenumber);
+                WriteToFile("Saving to " + path, xmlName + "_" + ediFileName, invoicenumber);
 
-                WriteToFile("Creating EDI 210", str21 + "_" + str3, invoicenumber);
+                WriteToFile("Creating EDI 210", xmlName + "_" + ediFileName, invoicenumber);
                 // FileMode.Create truncates any existing file with the same name. Both writers are
                 // disposed before the upload, so the file is flushed and closed before it is
                 // reopened for reading.
                 using (var sw = new StreamWriter(System.IO.File.Open(path, FileMode.Create))) {
-                    WriteToFile("Saving EDI", str21 + "_" + str3, invoicenumber);
+                    WriteToFile("Saving EDI", xmlName + "_" + ediFileName, invoicenumber);
                     using (var writer = new EdiTextWriter(sw, x12)) {
                         new EdiSerializer().Serialize(writer, interchange);
                     }
@@ -489,25 +489,25 @@ namespace InvoiceXMLConvertEdi210 {
                 // The upload uses the password connection built just above, not the key-based
                 // connection that getSftpConnection can build.
                 using (SftpClient sftp = new SftpClient(connectionInfo)) {
-                    WriteToFile("Connect to server", str21 + "_" + str3, invoicenumber);
+                    WriteToFile("Connect to server", xmlName + "_" + ediFileName, invoicenumber);
                     // A connection or authentication failure throws here. The catch then returns
                     // false, but the EDI file already saved locally is left in place.
                     sftp.Connect();
-                    WriteToFile("Connected to server", str21 + "_" + str3, invoicenumber);
+                    WriteToFile("Connected to server", xmlName + "_" + ediFileName, invoicenumber);
 
-                    WriteToFile("Creating FileStream object to stream a file", str21 + "_" + str3, invoicenumber);
+                    WriteToFile("Creating FileStream object to stream a file", xmlName + "_" + ediFileName, invoicenumber);
 
                     // The saved file is reopened read-only from disk, so exactly the bytes written
                     // by the serializer are what gets uploaded.
                     using (FileStream fs = new FileStream(path, FileMode.Open)) {
-                        WriteToFile("Sending FileStream object to stream a file", str21 + "_" + str3, invoicenumber);
+                        WriteToFile("Sending FileStream object to stream a file", xmlName + "_" + ediFileName, invoicenumber);
                         // The buffer size sets how much data each SFTP write request carries
                         // during UploadFile.
                         sftp.BufferSize = 1024;
                         // The remote file takes the same name as the local one, inside the Dropoff
                         // folder under the account's directory.
-                        sftp.UploadFile(fs, "/SFTP_USERNAME/Dropoff/" + str3);
-                        WriteToFile("Uploaded", str21 + "_" + str3, invoicenumber);
+                        sftp.UploadFile(fs, "/SFTP_USERNAME/Dropoff/" + ediFileName);
+                        WriteToFile("Uploaded", xmlName + "_" + ediFileName, invoicenumber);
                     }
 
                     sftp.Dispose();
@@ -515,17 +515,17 @@ namespace InvoiceXMLConvertEdi210 {
 
                 // The End line and the separator are written only on success. A failed run writes
                 // its own End line in the catch block, without the separator.
-                WriteToFile("End - XML File: " + str24 + " EDI 210: " + str3, str21 + "_" + str3, invoicenumber);
-                WriteToFile("-----------------------------------------------", str21 + "_" + str3, invoicenumber);
+                WriteToFile("End - XML File: " + xmlFileName + " EDI 210: " + ediFileName, xmlName + "_" + ediFileName, invoicenumber);
+                WriteToFile("-----------------------------------------------", xmlName + "_" + ediFileName, invoicenumber);
                 return true;
             }
             catch (Exception exception) {
                 // The error message goes to the per-invoice log. The extra Logs call also adds
                 // full XML and EDI names to the daily log, which, through WriteToFile, already
                 // received the short error line.
-                WriteToFile("Error: " + exception.Message, str21 + "_" + str3, invoicenumber);
-                WriteToFile("End - XML File: " + str24 + " EDI 210: " + str3, str21 + "_" + str3, invoicenumber);
-                Logs("XML Filename: " + xmlfullfilepathname + " EDI Filename: " + str3 + " Error Message:" + exception.Message);
+                WriteToFile("Error: " + exception.Message, xmlName + "_" + ediFileName, invoicenumber);
+                WriteToFile("End - XML File: " + xmlFileName + " EDI 210: " + ediFileName, xmlName + "_" + ediFileName, invoicenumber);
+                Logs("XML Filename: " + xmlfullfilepathname + " EDI Filename: " + ediFileName + " Error Message:" + exception.Message);
                 return false;
             }
         }
