@@ -23,16 +23,16 @@ namespace InvoiceXMLConvertEdi210 {
     public class ConvertXML {
         /// <summary>
         /// edifilepath is the local output folder, joined to the EDI name with a backslash.
-        /// ControlNumber is used directly for the interchange and group control numbers, and in
+        /// controlNumber is used directly for the interchange and group control numbers, and in
         /// padded form for the transaction set control number. invoicenumber only affects log file
         /// names and messages.
         /// </summary>
-        public static bool SendAndConvert(string xmlfullfilepathname, string edifilepath, int ControlNumber, string invoicenumber) {
+        public static bool SendAndConvert(string xmlfullfilepathname, string edifilepath, int controlNumber, string invoicenumber) {
             // The EDI name is "EDI" followed by the year, month, day, hour, minute and second
             // digits. Two calls within the same second therefore produce the same name, and the
             // later local file overwrites the earlier one through FileMode.Create.
             string ediName = "EDI" + DateTime.Now.ToString("yyyyMMddHHmmss");
-            string ediFileName = ediName + "." + "txt";
+            string ediFileName = ediName + ".txt";
             string xmlText = string.Empty;
 
             // xmlName + "_" + ediFileName is the log name passed to every WriteToFile call, and
@@ -174,9 +174,8 @@ namespace InvoiceXMLConvertEdi210 {
                 // paddedControlNumber is the control number right-padded with zeros to eight
                 // characters. For example, 25 becomes "25000000", and appending "1" gives
                 // 250000001. A number that already has eight or more digits gets no padding.
-                int controlNumber = ControlNumber;
-                string paddedControlNumber = ControlNumber.ToString();
-                for (int i = 0; i < (8 - ControlNumber.ToString().Length); i++) {
+                string paddedControlNumber = controlNumber.ToString();
+                for (int i = 0; i < (8 - controlNumber.ToString().Length); i++) {
                     paddedControlNumber = paddedControlNumber + "0";
                 }
 
@@ -233,7 +232,7 @@ namespace InvoiceXMLConvertEdi210 {
                     ID_Qualifier2 = "12",
                     Receiver_ID = paddedReceiverId,
                     Control_Standards_ID = "U",
-                    ControlVersion = 0x191,
+                    ControlVersion = 401,
                     AcknowledgementRequested = false,
                     ControlNumber = controlNumber,
                     Usage_Indicator = "P",
@@ -281,9 +280,6 @@ namespace InvoiceXMLConvertEdi210 {
                 };
 
                 invoice.Currency = currency;
-
-                // N9
-                Interchange.N9 name = new Interchange.N9();
 
                 // Arrival is added before departure, and the serialized G62 segments keep this
                 // list order.
@@ -433,9 +429,9 @@ namespace InvoiceXMLConvertEdi210 {
                     L3_12 = EDIConverterExtension.GetWeightUnitQualifier(weightUnitDescription)
                 };
 
-                // The segment count is 0x10, which is 16, plus four per charge line for the LX,
-                // L5, L0 and L1 segments added in the loop. Three charge lines give 16 + 12 = 28.
-                invoice.SegmentsCount = 0x10 + (list.Count * 4);
+                // The segment count is 16, plus four per charge line for the LX, L5, L0 and L1
+                // segments added in the loop. Three charge lines give 16 + 12 = 28.
+                invoice.SegmentsCount = 16 + (list.Count * 4);
 
                 group.Invoice = invoice;
 
@@ -445,8 +441,8 @@ namespace InvoiceXMLConvertEdi210 {
                 // sender and receiver, this time without the 15-character padding.
                 group.ApplicationSenderCode = senderId;
                 group.ApplicationReceiverCode = receiverId;
-                group.Date = new DateTime?(createdTime);
-                group.Time = new DateTime?(createdTime);
+                group.Date = createdTime;
+                group.Time = createdTime;
                 group.AgencyCode = "X";
                 // The group control number equals the interchange control number, and the GE
                 // trailer value assigned below must repeat it.
@@ -476,7 +472,7 @@ namespace InvoiceXMLConvertEdi210 {
                 // FileMode.Create truncates any existing file with the same name. Both writers are
                 // disposed before the upload, so the file is flushed and closed before it is
                 // reopened for reading.
-                using (var sw = new StreamWriter(System.IO.File.Open(path, FileMode.Create))) {
+                using (var sw = new StreamWriter(File.Open(path, FileMode.Create))) {
                     WriteToFile("Saving EDI", xmlName + "_" + ediFileName, invoicenumber);
                     using (var writer = new EdiTextWriter(sw, x12)) {
                         new EdiSerializer().Serialize(writer, interchange);
