@@ -7,8 +7,8 @@
  * WriteToFile, which also forwards to Logs, so each message reaches the console, a daily service
  * log and a per-invoice log whose name ties the XML file to the EDI file. Any exception during
  * conversion is caught once at the end and becomes a false result. getSftpConnection and
- * privateKeyObject build a key-based connection, separate from the password connection the upload
- * uses.
+ * PrivateKeyAuthenticationMethods build a key-based connection, separate from the password
+ * connection the upload uses.
  */
 namespace InvoiceXMLConvertEdi210 {
     using InvoiceXMLConvertEdi210.Extension;
@@ -632,27 +632,24 @@ namespace InvoiceXMLConvertEdi210 {
 
         /// <summary>
         /// getSftpConnection builds a connection description that authenticates by key. The key
-        /// file is loaded from the path given in publicKeyPath through privateKeyObject.
+        /// file is loaded from the path given in privateKeyPath through
+        /// PrivateKeyAuthenticationMethods.
         /// </summary>
-        public static ConnectionInfo getSftpConnection(string host, string username, int port, string publicKeyPath) {
-            var connectionInfo = new ConnectionInfo(host, port, username, privateKeyObject(username, publicKeyPath));
-
-            return connectionInfo;
+        public static ConnectionInfo getSftpConnection(string host, string username, int port, string privateKeyPath) {
+            return new ConnectionInfo(host, port, username, PrivateKeyAuthenticationMethods(username, privateKeyPath));
         }
 
         /// <summary>
-        /// privateKeyObject wraps the key file loaded from the given path in a single key
-        /// authentication method for the given user, and returns it as the only entry of the array
-        /// ConnectionInfo expects.
+        /// PrivateKeyAuthenticationMethods wraps the key file loaded from the given path in a single
+        /// key authentication method for the given user, and returns it as the only entry of the
+        /// array ConnectionInfo expects.
         /// </summary>
-        static AuthenticationMethod[] privateKeyObject(string username, string publicKeyPath) {
-            var file = new PrivateKeyFile(publicKeyPath);
+        static AuthenticationMethod[] PrivateKeyAuthenticationMethods(string username, string privateKeyPath) {
+            var keyFile = new PrivateKeyFile(privateKeyPath);
 
-            var privatekeyAuthMethod = new PrivateKeyAuthenticationMethod(username, new PrivateKeyFile[] { file });
+            var privatekeyAuthMethod = new PrivateKeyAuthenticationMethod(username, new PrivateKeyFile[] { keyFile });
 
-            var authMethods = new AuthenticationMethod[] { privatekeyAuthMethod };
-
-            return authMethods;
+            return new AuthenticationMethod[] { privatekeyAuthMethod };
         }
     }
 }
