@@ -29,14 +29,9 @@ namespace InvoiceXMLConvertEdi210
                 smtp = new CDO.Message();
                 CDO.Configuration configuration = new CDO.Configuration();
                 ADODB.Fields fields = configuration.Fields;
-                ADODB.Field field = fields["http://schemas.microsoft.com/cdo/configuration/sendusing"];
-                field.Value = ConfigurationManager.AppSettings["SendUsing"];
-
-                ADODB.Field field2 = fields["http://schemas.microsoft.com/cdo/configuration/smtpserver"];
-                field2.Value = ConfigurationManager.AppSettings["SmtpServer"];
-
-                ADODB.Field field3 = fields["http://schemas.microsoft.com/cdo/configuration/smtpserverport"];
-                field3.Value = ConfigurationManager.AppSettings["SmtpServerPort"];
+                fields["http://schemas.microsoft.com/cdo/configuration/sendusing"].Value = ConfigurationManager.AppSettings["SendUsing"];
+                fields["http://schemas.microsoft.com/cdo/configuration/smtpserver"].Value = ConfigurationManager.AppSettings["SmtpServer"];
+                fields["http://schemas.microsoft.com/cdo/configuration/smtpserverport"].Value = ConfigurationManager.AppSettings["SmtpServerPort"];
 
                 fields.Update();
 
@@ -44,8 +39,7 @@ namespace InvoiceXMLConvertEdi210
                 smtp.Subject = subject;
                 smtp.From = from;
                 smtp.To = to;
-                var messageHTML = message;
-                smtp.HTMLBody = messageHTML;
+                smtp.HTMLBody = message;
             }
             
             if(Environment == "Development")
@@ -74,11 +68,11 @@ namespace InvoiceXMLConvertEdi210
             {
                 var attachment = new Attachment(filepath);
 
-                var Disposition = attachment.ContentDisposition;
+                var disposition = attachment.ContentDisposition;
 
-                Disposition.CreationDate = File.GetCreationTime(filepath);
-                Disposition.ModificationDate = File.GetLastWriteTime(filepath);
-                Disposition.ReadDate = File.GetLastAccessTime(filepath);
+                disposition.CreationDate = File.GetCreationTime(filepath);
+                disposition.ModificationDate = File.GetLastWriteTime(filepath);
+                disposition.ReadDate = File.GetLastAccessTime(filepath);
 
                 mailMessage.Attachments.Add(attachment);
             }           
