@@ -9,8 +9,7 @@ namespace InvoiceXMLConvertEdi210.Extension
     {
         public static string RemoveEnter(this string str)
         {
-            string output = Regex.Replace(str, @"\t|\n|\r", "");
-            return output;
+            return Regex.Replace(str, @"\t|\n|\r", "");
         }
         public static string GetVolumeUnitQualifier(this string str)
         {
@@ -27,23 +26,23 @@ namespace InvoiceXMLConvertEdi210.Extension
         public static string GetWeightUnitQualifier(this string str)
         {
             if (str == null) return "";
-            var data = InvoiceXMLConvertEdi210.EDIData.WeightUnitQualifier.GetWeightUnitQualifier().FirstOrDefault(x => x.UnitName.ToUpper() == str.ToUpper());
+            var data = WeightUnitQualifier.GetWeightUnitQualifier().FirstOrDefault(x => x.UnitName.ToUpper() == str.ToUpper());
             return data == null ? "" : data.Unit;
         }
         public static string GetSpecialChargeCode(this string str)
         {
             if (str == null) return "";
-            var data = InvoiceXMLConvertEdi210.EDIData.SpecialChargeCode.GetSpecialChargeCode().FirstOrDefault(x => x.Name.ToUpper() == str.ToUpper());
+            var data = SpecialChargeCode.GetSpecialChargeCode().FirstOrDefault(x => x.Name.ToUpper() == str.ToUpper());
             return data == null ? "" : data.Code;
         }
-        public static string DecimalNotation(this string str, int notnation)
+        public static string DecimalNotation(this string str, int decimals)
         {
             try
             {
                 var data = Convert.ToDecimal(str);
-                return data.ToString("N" + notnation.ToString());
+                return data.ToString("N" + decimals);
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 return "";
             }
@@ -52,9 +51,9 @@ namespace InvoiceXMLConvertEdi210.Extension
         {
             try
             {
-                return str.Replace(".", "").Replace(",", "").Replace(",", "").Replace(",", "").Replace(",", "").Replace(",", "");
+                return str.Replace(".", "").Replace(",", "");
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 return "";
             }
@@ -72,14 +71,14 @@ namespace InvoiceXMLConvertEdi210.Extension
                 }
                 return int.Parse(numbervalue);
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 return 0;
             }
         }
-        public static string AddSpacesX(this string str, int totalstring)
+        public static string AddSpacesX(this string str, int totalLength)
         {
-            return str + new string(' ', Math.Max(0, totalstring - str.Length));
+            return str + new string(' ', Math.Max(0, totalLength - str.Length));
         }
         public static XMLType CheckXMLType(string xmlfullfilepathname)
         {
@@ -93,20 +92,12 @@ namespace InvoiceXMLConvertEdi210.Extension
                     return XMLType.AccountingInvoice;
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
 
             }
-            try
-            {
-
-                var data1 = xmlstring.ShipmentDeserializeXML();
-                return XMLType.Shipment;
-            }
-            catch (Exception e)
-            {
-                throw;
-            }
+            xmlstring.ShipmentDeserializeXML();
+            return XMLType.Shipment;
         }
     }
 
