@@ -5,16 +5,14 @@ namespace InvoiceXMLConvertEdi210
         public static UniversalInterchangeInvoice InvoiceDeserializeXML(this string xmlstring)
         {
             var serializer = new XMLSerializer();
-            var convertmodel = serializer.Deserialize<UniversalInterchangeInvoice>(xmlstring);
-            return convertmodel;
+            return serializer.Deserialize<UniversalInterchangeInvoice>(xmlstring);
         }
 
 
         public static UniversalInterchangeShipment ShipmentDeserializeXML(this string xmlstring)
         {
             var serializer = new XMLSerializer();
-            var convertmodel = serializer.Deserialize<UniversalInterchangeShipment>(xmlstring);
-            return convertmodel;
+            return serializer.Deserialize<UniversalInterchangeShipment>(xmlstring);
         }
     }
 }

@@ -5,7 +5,7 @@ namespace InvoiceXMLConvertEdi210
     [XmlRoot(ElementName = "UniversalInterchange", Namespace = "http://www.cargowise.com/Schemas/Universal/2011/11")]
     public class UniversalInterchangeShipment
     {
-        public InvoiceXMLConvertEdi210.Header Header { get; set; }
+        public Header Header { get; set; }
         public BodyShipment Body { get; set; }
     }
 
